@@ -71,6 +71,7 @@ namespace Toolkit.Android.Webtest.Tests
 				WebtestDataModule module = TestInput(baseUrl,
 					"<Request Url=\"get?a=1\" Method=\"GET\" />" +
 					"<Request Url=\"post?gzip=1\" GZipOutput=\"true\"><PostData>name=x</PostData></Request>" +
+					"<Request Url=\"logout?d=4\" />" +
 					"<Request Url=\"open?b=2\" Method=\"GET\" UseToken=\"false\" />" +
 					"<Image Url=\"image?c=3\"><ImageFile>" + image + "</ImageFile></Image>");
 				Run(module, "DoWebTest");
@@ -81,6 +82,7 @@ namespace Toolkit.Android.Webtest.Tests
 				{
 					"get?a=1 => GET /get?a=1&Token=T1 []",
 					"post?gzip=1 => POST /post?gzip=1&Token=T1 [name=x]",
+					"logout?d=4 => POST /logout?d=4&Token=T1 []",
 					"open?b=2 => GET /open?b=2 []",
 					"image?c=3 => POST /image?c=3&Token=T1 [IMAGE]"
 				}, results);

@@ -55,7 +55,7 @@ namespace Toolkit.Android.Webtest
 				case RequestMethod.GET:
 					break;
 				case RequestMethod.POST:
-					return Encoding.UTF8.GetBytes(PostData);
+					return Encoding.UTF8.GetBytes(PostData ?? string.Empty);
 			}
 			return new byte[0];
 		}
